@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class LevelThree : MonoBehaviour {
+	
+	public GameObject RedCube;
+	public GameObject BlueCube;
+	public GameObject GreenCube;
+	public GameObject YellowCube;
+	
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		// Win needs all four cubes on their matching zones in the same frame; the save below
+		// unlocks level four.
+		if (RedCube.GetComponent<Accelerometer>().RedOver &&
+			BlueCube.GetComponent<Accelerometer>().BlueOver &&
+			GreenCube.GetComponent<Accelerometer>().GreenOver &&
+			YellowCube.GetComponent<Accelerometer>().YellowOver)
+		{
+			PlayerPrefs.SetInt ("Level3",1);
+			PlayerPrefs.Save();
+			Application.LoadLevel("LevelSelection");
+		}
+		
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.LoadLevel("LevelSelection");
+		}
+	}
+}
