@@ -6,6 +6,8 @@ using Xunit;
 
 public class GameTests
 {
+	static string[] colours = { "Red", "Blue", "Green", "Yellow" };
+
 	// A new start of the game on a screen of that size, from the progress in that file.
 	static void Start (int width = 720, int height = 1280, string progress = null)
 	{
@@ -125,12 +127,18 @@ public class GameTests
 		Start();
 		Host.Load("LevelOne");
 		Run("tilt 0.5 0.5", "touch 10 10 moved");
-		Assert.Equal(RigidbodyConstraints.FreezeAll, Find("RedCube").rigidbody.constraints);
-		Assert.Equal(0, Find("GreenCube").rigidbody.velocity.x);
+		foreach (string colour in colours)
+		{
+			Assert.Equal(RigidbodyConstraints.FreezeAll, Find(colour + "Cube").rigidbody.constraints);
+			Assert.Equal(0, Find(colour + "Cube").rigidbody.velocity.x);
+		}
 		Run("touch 10 10 began", "");
 		Assert.Null(Find("HowToPlay"));
-		Assert.Equal(RigidbodyConstraints.None, Find("YellowCube").rigidbody.constraints);
-		Assert.Equal(5, Find("BlueCube").rigidbody.velocity.x, 4);
+		foreach (string colour in colours)
+		{
+			Assert.Equal(RigidbodyConstraints.None, Find(colour + "Cube").rigidbody.constraints);
+			Assert.Equal(5, Find(colour + "Cube").rigidbody.velocity.x, 4);
+		}
 	}
 
 	[Fact]
@@ -139,7 +147,7 @@ public class GameTests
 		Start();
 		Host.Load("LevelTwo");
 		Run("tilt 0.5 -0.25");
-		foreach (string colour in new[] { "Red", "Blue", "Green", "Yellow" })
+		foreach (string colour in colours)
 		{
 			Vector3 velocity = Find(colour + "Cube").rigidbody.velocity;
 			Assert.Equal(5, velocity.x, 4);
