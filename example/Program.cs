@@ -170,7 +170,7 @@ public static class Program
 		}
 	}
 
-	static GameObject Find (string name)
+	public static GameObject Find (string name)
 	{
 		return Host.objects.Find(obj => obj.name == name);
 	}

@@ -26,14 +26,9 @@ public class GameTests
 		}
 	}
 
-	static GameObject Find (string name)
-	{
-		return Host.objects.Find(obj => obj.name == name);
-	}
-
 	static string Picture (int level)
 	{
-		return Find("level" + level).GetComponent<GUITexture>().texture.name;
+		return Program.Find("level" + level).GetComponent<GUITexture>().texture.name;
 	}
 
 	[Fact]
@@ -84,12 +79,12 @@ public class GameTests
 	{
 		Start(width, height);
 		Run("");
-		Assert.Equal(0.7f - play, Find("playButton").transform.localScale.x, 4);
-		Assert.Equal(1.3f - logo, Find("cubez").transform.localScale.x, 4);
+		Assert.Equal(0.7f - play, Program.Find("playButton").transform.localScale.x, 4);
+		Assert.Equal(1.3f - logo, Program.Find("cubez").transform.localScale.x, 4);
 		Run("touch " + width / 2 + " " + height / 4 + " ended", "");
 		for (int n = 1; n <= 10; n++)
 		{
-			Assert.Equal(0.3f - level, Find("level" + n).transform.localScale.y, 4);
+			Assert.Equal(0.3f - level, Program.Find("level" + n).transform.localScale.y, 4);
 		}
 	}
 
@@ -129,15 +124,15 @@ public class GameTests
 		Run("tilt 0.5 0.5", "touch 10 10 moved");
 		foreach (string colour in colours)
 		{
-			Assert.Equal(RigidbodyConstraints.FreezeAll, Find(colour + "Cube").rigidbody.constraints);
-			Assert.Equal(0, Find(colour + "Cube").rigidbody.velocity.x);
+			Assert.Equal(RigidbodyConstraints.FreezeAll, Program.Find(colour + "Cube").rigidbody.constraints);
+			Assert.Equal(0, Program.Find(colour + "Cube").rigidbody.velocity.x);
 		}
 		Run("touch 10 10 began", "");
-		Assert.Null(Find("HowToPlay"));
+		Assert.Null(Program.Find("HowToPlay"));
 		foreach (string colour in colours)
 		{
-			Assert.Equal(RigidbodyConstraints.None, Find(colour + "Cube").rigidbody.constraints);
-			Assert.Equal(5, Find(colour + "Cube").rigidbody.velocity.x, 4);
+			Assert.Equal(RigidbodyConstraints.None, Program.Find(colour + "Cube").rigidbody.constraints);
+			Assert.Equal(5, Program.Find(colour + "Cube").rigidbody.velocity.x, 4);
 		}
 	}
 
@@ -149,7 +144,7 @@ public class GameTests
 		Run("tilt 0.5 -0.25");
 		foreach (string colour in colours)
 		{
-			Vector3 velocity = Find(colour + "Cube").rigidbody.velocity;
+			Vector3 velocity = Program.Find(colour + "Cube").rigidbody.velocity;
 			Assert.Equal(5, velocity.x, 4);
 			Assert.Equal(0, velocity.y);
 			Assert.Equal(-2.5f, velocity.z, 4);
@@ -162,8 +157,8 @@ public class GameTests
 		Start();
 		Host.Load("LevelTwo");
 		Run("on Red Red", "on Blue Yellow");
-		Accelerometer red = Find("RedCube").GetComponent<Accelerometer>();
-		Accelerometer blue = Find("BlueCube").GetComponent<Accelerometer>();
+		Accelerometer red = Program.Find("RedCube").GetComponent<Accelerometer>();
+		Accelerometer blue = Program.Find("BlueCube").GetComponent<Accelerometer>();
 		Assert.True(red.RedOver);
 		Assert.True(blue.YellowOver);
 		Assert.False(blue.BlueOver);

@@ -35,13 +35,12 @@ namespace UnityEngine
 					obj.SendMessage("Start");
 				}
 			}
-			foreach (GameObject obj in objects.ToArray())
+			foreach (string message in new[] { "FixedUpdate", "Update" })
 			{
-				obj.SendMessage("FixedUpdate");
-			}
-			foreach (GameObject obj in objects.ToArray())
-			{
-				obj.SendMessage("Update");
+				foreach (GameObject obj in objects.ToArray())
+				{
+					obj.SendMessage(message);
+				}
 			}
 			foreach (Object obj in destroyed)
 			{
