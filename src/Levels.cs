@@ -107,7 +107,7 @@ public class Levels : MonoBehaviour {
 			level8.transform.localScale -= new Vector3(0.25f,0.25f,0);
 			level9.transform.localScale -= new Vector3(0.25f,0.25f,0);
 			level10.transform.localScale -= new Vector3(0.25f,0.25f,0);
-			renderer.material.SetTextureScale("levelLocked",new Vector2(0.25f,0.25f));
+			renderer.material.SetTextureScale("_MainTex",new Vector2(0.25f,0.25f));
 		}
 		else if (Screen.width < 600 && Screen.height < 1024)
 		{
@@ -122,7 +122,7 @@ public class Levels : MonoBehaviour {
 			level8.transform.localScale -= new Vector3(0.05f,0.05f,0);
 			level9.transform.localScale -= new Vector3(0.05f,0.05f,0);
 			level10.transform.localScale -= new Vector3(0.05f,0.05f,0);
-			renderer.material.SetTextureScale("levelLocked",new Vector2(0.05f,0.05f));
+			renderer.material.SetTextureScale("_MainTex",new Vector2(0.05f,0.05f));
 		}
 	}
 	
