@@ -80,7 +80,7 @@ public class Levels : MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		level2.texture = levelLocked;
 		level3.texture = levelLocked;
 		level4.texture = levelLocked;

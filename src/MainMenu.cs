@@ -7,7 +7,7 @@ public class MainMenu : MonoBehaviour {
 	{
 		// Keeps the screen awake, since tilt play involves no touches that would reset the sleep
 		// timer.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame
